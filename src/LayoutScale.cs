@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class LayoutScale : MonoBehaviour
+{
+
+    public Vector3 portlaitScale4_3;
+    public Vector3 portlaitScale3_2;
+    public Vector3 portlaitScale16_9;
+
+    public Vector3 landscapeScale4_3;
+    public Vector3 landscapeScale3_2;
+    public Vector3 landscapeScale16_9;
+
+    void Update()
+    {
+        // Orientation
+        float width = Screen.width > Screen.height ? Screen.height : Screen.width;
+        float height = Screen.width > Screen.height ? Screen.width : Screen.height;
+
+        // Aspect ratio
+        if (OrientationChecker.isLandscape)
+        {
+            // The cut-offs lie between the usual ratios, 4:3 = 1.333, 3:2 = 1.5, 16:9 = 1.778, and
+            // 1.825 sits above 16:9.
+            if (height / width < 1.3833333f)
+            {
+                transform.localScale = portlaitScale4_3;
+            }
+            else if (height / width < 1.55f)
+            {
+                transform.localScale = portlaitScale3_2;
+            }
+            else if (height / width < 1.825f)
+            {
+                transform.localScale = portlaitScale16_9;
+            }
+        }
+        else
+        {
+            if (height / width < 1.3833333f)
+            {
+                transform.localScale = landscapeScale4_3;
+            }
+            else if (height / width < 1.55f)
+            {
+                transform.localScale = landscapeScale3_2;
+            }
+            else if (height / width < 1.825f)
+            {
+                transform.localScale = landscapeScale16_9;
+            }
+        }
+    }
+}
