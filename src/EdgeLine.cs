@@ -9,9 +9,8 @@ public class EdgeLine : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		line = GetComponent<LineRenderer> ();
-		// sharedMesh is the asset that other scripts' .mesh copies were made from, so edits made
-		// through .mesh do not show up here.
-		mesh = GetComponent<MeshFilter> ().sharedMesh;
+		// .mesh is the instance that the other scripts on this object move, so the line follows it.
+		mesh = GetComponent<MeshFilter> ().mesh;
 		line.SetVertexCount (mesh.vertexCount);
 		line.useWorldSpace = false;
 	}

@@ -30,9 +30,8 @@ public class OnClickWakeUp : MonoBehaviour {
             if (idelingTime > idelTime && tgt.activeInHierarchy && !isTweening)
             {
                 isTweening = true;
-                // The fade is run on this object, not on tgt, while tgt is the one hidden when the
-                // fade ends.
-                iTween.FadeTo(gameObject, iTween.Hash("time", 1f, "alpha",0f, "oncompletetarget", gameObject, "oncomplete", "OnFadeOut"));
+                // The fade runs on tgt, and OnFadeOut on this object hides tgt when it ends.
+                iTween.FadeTo(tgt, iTween.Hash("time", 1f, "alpha",0f, "oncompletetarget", gameObject, "oncomplete", "OnFadeOut"));
             }
         }
     }

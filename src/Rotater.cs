@@ -13,8 +13,7 @@ public class Rotater : MonoBehaviour {
 	}
 	
 	void Update () {
-        // Time.deltaTime is per frame rather than accumulated, so the noise sample stays near init
-        // and the spin follows the frame time.
-        transform.Rotate(axis, amp * Perlin.Noise(new Vector2(init, Time.deltaTime * speed)));
+        // The noise is sampled along time, so speed sets how fast the turn rate changes.
+        transform.Rotate(axis, amp * Perlin.Noise(new Vector2(init, Time.time * speed)));
 	}
 }
