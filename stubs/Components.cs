@@ -92,8 +92,6 @@ namespace UnityEngine
 
         public bool useWorldSpace { get; set; } = true;
 
-        public int positionCount => positions.Length;
-
         public void SetVertexCount(int count)
         {
             Array.Resize(ref positions, count);

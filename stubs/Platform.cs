@@ -167,11 +167,6 @@ namespace UnityEngine.SceneManagement
         /// </summary>
         public static readonly List<string> buildScenes = new List<string>();
 
-        /// <summary>
-        /// Raised after a scene loads, for the host to build its objects.
-        /// </summary>
-        public static event Action<Scene> sceneLoaded;
-
         public static int sceneCountInBuildSettings => buildScenes.Count;
 
         public static Scene GetActiveScene() => active;
@@ -198,7 +193,7 @@ namespace UnityEngine.SceneManagement
             }
         }
 
-        // Ends every object that DontDestroyOnLoad did not keep.
+        // Ends every object that DontDestroyOnLoad did not keep; the host then builds the scene's own.
         internal static void Load(int index)
         {
             foreach (var o in Engine.objects.ToArray())
@@ -209,7 +204,6 @@ namespace UnityEngine.SceneManagement
                 }
             }
             active = new Scene { name = buildScenes[index], buildIndex = index };
-            sceneLoaded?.Invoke(active);
         }
     }
 }

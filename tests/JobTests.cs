@@ -57,19 +57,21 @@ public class JobTests : SceneTest
         gui.Hide();
         Frames(1);
         Assert.InRange(group.alpha, 0.01f, 0.99f);
-        Frames(10);
-        Assert.Equal(0, group.alpha);
-        Assert.False(gui.gameObject.activeInHierarchy);
         gui.Show();
         Frames(10);
+        Assert.True(gui.gameObject.activeInHierarchy);
         Assert.Equal(1, group.alpha);
         gui.Toggle();
         Frames(10);
         Assert.False(gui.gameObject.activeInHierarchy);
+        Assert.Equal(0, group.alpha);
         gui.Toggle();
-        Assert.True(gui.gameObject.activeInHierarchy);
+        Frames(10);
+        Assert.Equal(1, group.alpha);
         gui.HideImmediatly();
         Assert.False(gui.gameObject.activeInHierarchy);
+        gui.Toggle();
+        Assert.True(gui.gameObject.activeInHierarchy);
     }
 
     [Fact]
@@ -120,7 +122,6 @@ public class JobTests : SceneTest
         // The line updates before PerlinMove in a frame, so it shows the vertices of the frame before.
         Frames(1, 0.4f);
         var line = go.GetComponent<LineRenderer>();
-        Assert.Equal(3, line.positionCount);
         Assert.False(line.useWorldSpace);
         Assert.Contains(moved, v => Vector3.Distance(v, start[Array.IndexOf(moved, v)]) > 1e-3f);
         for (int i = 0; i < 3; i++)
@@ -174,12 +175,12 @@ public class JobTests : SceneTest
         var go = Build(go =>
         {
             go.AddComponent<MeshFilter>().sharedMesh = mesh;
-            go.AddComponent<Renderer>();
+            go.AddComponent<Renderer>().material.mainTextureOffset = new Vector2(0.1f, 0);
             var gen = go.AddComponent<TriangleMeshGen>();
             gen.row = 2;
             gen.col = 2;
             gen.rect = new Rect(1, 2, 4, 6);
-            go.AddComponent<SetUv>().speed = 0.3f;
+            go.AddComponent<SetUv>().speed = 0.25f;
         });
         Frames(5, 1);
         var vertices = mesh.vertices;
@@ -192,8 +193,9 @@ public class JobTests : SceneTest
             int t = i - i % 3;
             Assert.Equal((uv2[t].x + uv2[t + 1].x + uv2[t + 2].x) / 3, uv[i].x, 4);
         }
-        // The offset shown is the one before the frame's step: 0.3, 0.6, 0.9, then 1.2 wraps to 0.2.
-        Assert.Equal(0.2f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 4);
+        // The offset shown is the one before the frame's step: from 0.1 to 0.35, 0.6, 0.85, then
+        // 1.1 wraps to 0.1.
+        Assert.Equal(0.1f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 4);
     }
 
     [Fact]
@@ -430,6 +432,11 @@ public class JobTests : SceneTest
         Frames(1);
         Assert.True(tgt.activeInHierarchy);
         Assert.Equal(new Color(1, 0.5f, 0), material.color);
+        // The idle time starts again from the tap, and the next fade hides tgt again.
+        Frames(4);
+        Assert.Equal(1, material.color.a);
+        Frames(15);
+        Assert.False(tgt.activeInHierarchy);
     }
 
     [Fact]

@@ -75,19 +75,19 @@ public class RuleTests : SceneTest
 
             map.MakeSignalMap();
             Assert.All(Enumerable.Range(0, 60), i => Assert.Equal(i, map.GetTgtMapPoint(i % 12, i / 12)));
-            Assert.Equal(10, map.GetTgtMapPoint(-1, 0));
-            Assert.Equal(13, map.GetTgtMapPoint(1, 5));
 
-            Assert.False(map.GetNextMap(3, 2));
-            map.SetNextMap(3, 2, 7);
-            Assert.True(map.GetNextMap(3, 2));
-            map.SetNextMap(3, 2, 12, 2, 7);
-            Assert.False(map.GetNextMap(3, 2));
-            Assert.Equal(7, map.GetNextMapCubeId(1, 2));
-            Assert.True(map.GetNextMap(12, 2));
-            map.SetNextMap(1, 2, 1, -1, 8);
-            Assert.Equal(-1, map.GetNextMapCubeId(1, 2));
-            Assert.Equal(8, map.GetNextMapCubeId(1, 3));
+            // One step past each edge wraps to the cell one in from the other edge.
+            short id = 0;
+            foreach (var (x, y, wrapX, wrapY) in new[] { (12, 2, 1, 2), (-1, 2, 10, 2), (5, 5, 5, 1), (5, -1, 5, 3) })
+            {
+                map.SetNextMap(5, 2, ++id);
+                Assert.True(map.GetNextMap(5, 2));
+                map.SetNextMap(5, 2, x, y, id);
+                Assert.False(map.GetNextMap(5, 2));
+                Assert.True(map.GetNextMap(x, y));
+                Assert.Equal((id, id), (map.GetNextMapCubeId(x, y), map.GetNextMapCubeId(wrapX, wrapY)));
+                Assert.Equal(wrapX + 12 * wrapY, map.GetTgtMapPoint(x, y));
+            }
         });
     }
 
@@ -108,14 +108,13 @@ public class RuleTests : SceneTest
             });
             var v = mesh.vertices;
             float h = (float)Math.Sqrt(3);
-            // Cell (1, 0) holds slots 12 to 17 and cell (1, 1) slots 18 to 23.
+            // Slot 12 starts cell (1, 0); cell (1, 1) holds slots 18 to 23.
             var expected = eq
-                ? new[] { new Vector3(-1, 2, 0), new Vector3(-2, 2 + h, 0), new Vector3(0, 2 + h, 0), new Vector3(-1, 2 + 2 * h, 0), new Vector3(-3, 2 + 2 * h, 0), new Vector3(-2, 2 + h, 0) }
-                : new[] { new Vector3(-1, 2, 0), new Vector3(-1, 5, 0), new Vector3(-1, 5, 0), new Vector3(-1, 8, 0), new Vector3(-3, 8, 0), new Vector3(-3, 5, 0) };
-            var actual = new[] { v[12], v[13], v[18], v[19], v[22], v[23] };
-            for (int i = 0; i < 6; i++)
+                ? new[] { (-1, 2), (0, 2 + h), (-1, 2 + 2 * h), (-2, 2 + h), (-1, 2 + 2 * h), (-3, 2 + 2 * h), (-2, 2 + h) }
+                : new[] { (-1, 2), (-1, 5), (-1, 8), (-3, 5), (-1, 8), (-3, 8), (-3, 5f) };
+            for (int i = 0; i < 7; i++)
             {
-                Near(expected[i], actual[i]);
+                Near(new Vector3(expected[i].Item1, expected[i].Item2, 0), v[i == 0 ? 12 : 17 + i]);
             }
         }
     }
@@ -257,7 +256,7 @@ public class RuleTests : SceneTest
                 var gen = go.AddComponent<TriangleMeshGen>();
                 gen.row = 2;
                 gen.col = 2;
-                gen.rect = new Rect(0, 0, 2, 2);
+                gen.rect = new Rect(1, 2, 2, 2);
                 go.AddComponent<Viberate>().mode = mode;
             }).GetComponent<MeshFilter>();
             Frames(2);
@@ -265,8 +264,8 @@ public class RuleTests : SceneTest
             var start = mesh.vertices;
             for (int i = 0; i < start.Length; i++)
             {
-                // The rect's sides are x = 0 and 2 and y = 0 and 2; the grid runs toward negative x.
-                bool edge = start[i].x == 0 || start[i].y == 0 || start[i].y == 2;
+                // The rect's sides are x = 1 and 3 and y = 2 and 4; the grid runs toward negative x.
+                bool edge = start[i].x == 1 || start[i].y == 2 || start[i].y == 4;
                 Assert.Equal(edge, Vector3.Distance(start[i], moved[i]) == 0);
             }
         }
@@ -280,7 +279,11 @@ public class RuleTests : SceneTest
             var g = go.AddComponent<CanvasGroupGUI>();
             g.idleTime = 1;
             g.duration = 0.5f;
+            g.initShowDuration = 2;
         }).GetComponent<CanvasGroupGUI>();
+        // initShowDuration adds to the first idle time.
+        Frames(25);
+        Assert.True(gui.gameObject.activeInHierarchy);
         Input.SetMouseButton(0, true);
         Frames(30);
         Assert.True(gui.gameObject.activeInHierarchy);
