@@ -92,17 +92,18 @@ public class JobTests : SceneTest
             go.AddComponent<MeshFilter>().sharedMesh = mesh;
             var u = go.AddComponent<updateVerts>();
             u.newColor = new Color(1, 0, 0);
-            u.step = 0.1f;
+            u.step = 0.15f;
         });
+        // The second frame's hues pass 1 and wrap: 0.95, 0.1, 0.25.
         for (int frame = 1; frame <= 2; frame++)
         {
-            Frames(1);
+            Frames(1, 0.4f);
             var colors = mesh.colors;
             for (int t = 0; t < 3; t++)
             {
-                Assert.Equal(colors[3 * t], colors[3 * t + 2]);
+                Assert.Equal((colors[3 * t], colors[3 * t]), (colors[3 * t + 1], colors[3 * t + 2]));
                 ColorSpace.RGBtoHSV(colors[3 * t].r, colors[3 * t].g, colors[3 * t].b, out var h, out _, out _);
-                Assert.Equal(0.1 * frame + 0.1 * (t + 1), h, 4);
+                Assert.Equal((0.4 * frame + 0.15 * (t + 1)) % 1, h, 4);
             }
         }
     }
@@ -175,12 +176,12 @@ public class JobTests : SceneTest
         var go = Build(go =>
         {
             go.AddComponent<MeshFilter>().sharedMesh = mesh;
-            go.AddComponent<Renderer>().material.mainTextureOffset = new Vector2(0.1f, 0);
+            go.AddComponent<Renderer>().material.mainTextureOffset = new Vector2(0.15f, 0);
             var gen = go.AddComponent<TriangleMeshGen>();
             gen.row = 2;
             gen.col = 2;
             gen.rect = new Rect(1, 2, 4, 6);
-            go.AddComponent<SetUv>().speed = 0.25f;
+            go.AddComponent<SetUv>().speed = 0.3f;
         });
         Frames(5, 1);
         var vertices = mesh.vertices;
@@ -193,9 +194,9 @@ public class JobTests : SceneTest
             int t = i - i % 3;
             Assert.Equal((uv2[t].x + uv2[t + 1].x + uv2[t + 2].x) / 3, uv[i].x, 4);
         }
-        // The offset shown is the one before the frame's step: from 0.1 to 0.35, 0.6, 0.85, then
-        // 1.1 wraps to 0.1.
-        Assert.Equal(0.1f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 4);
+        // The offset shown is the one before the frame's step: from 0.15 to 0.45, 0.75, then 1.05
+        // wraps to 0.05, then 0.35.
+        Assert.Equal(0.35f, go.GetComponent<Renderer>().material.mainTextureOffset.x, 4);
     }
 
     [Fact]
@@ -232,6 +233,8 @@ public class JobTests : SceneTest
             {
                 Assert.True(Vector3.Distance(start[i], first[i]) > 0 && Vector3.Distance(first[i], second[i]) > 0, $"{mode} vertex {i}");
             }
+            // Each vertex has its own noise.
+            Assert.NotEqual(first[0] - start[0], first[1] - start[1]);
         }
     }
 

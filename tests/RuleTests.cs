@@ -76,7 +76,8 @@ public class RuleTests : SceneTest
             map.MakeSignalMap();
             Assert.All(Enumerable.Range(0, 60), i => Assert.Equal(i, map.GetTgtMapPoint(i % 12, i / 12)));
 
-            // One step past each edge wraps to the cell one in from the other edge.
+            // Cells start empty; one step past each edge wraps to the cell one in from the other edge.
+            Assert.False(map.GetNextMap(0, 0));
             short id = 0;
             foreach (var (x, y, wrapX, wrapY) in new[] { (12, 2, 1, 2), (-1, 2, 10, 2), (5, 5, 5, 1), (5, -1, 5, 3) })
             {
@@ -294,5 +295,11 @@ public class RuleTests : SceneTest
         Frames(10);
         Assert.False(gui.gameObject.activeInHierarchy);
         Assert.Equal(0, gui.GetComponent<CanvasGroup>().alpha);
+        // Show starts the idle time again, less the fade's duration.
+        gui.Show();
+        Frames(14);
+        Assert.Equal(1, gui.GetComponent<CanvasGroup>().alpha);
+        Frames(3);
+        Assert.True(gui.GetComponent<CanvasGroup>().alpha < 1);
     }
 }
