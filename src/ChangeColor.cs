@@ -25,9 +25,9 @@ public static class ColorSpace
             return;
         }
 
-        // H splits the hue circle into six sectors: i picks the sector and H - i is the position
-        // inside it, e.g. h = 0.5 gives sector 3 at 0.
-        var H = h * 6;
+        // H splits the hue circle into six sectors, h = 1 wrapping to 0: i picks the sector and
+        // H - i is the position inside it, e.g. h = 0.5 gives sector 3 at 0.
+        var H = h * 6 % 6;
         var i = Math.Floor(H);
         var t = v * (1 - s);
         var u = v * (1 - s * (H - i));

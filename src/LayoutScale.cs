@@ -18,10 +18,10 @@ public class LayoutScale : MonoBehaviour
         float height = Screen.width > Screen.height ? Screen.width : Screen.height;
 
         // Aspect ratio
-        if (OrientationChecker.isLandscape)
+        if (!OrientationChecker.isLandscape)
         {
-            // The cut-offs lie between the usual ratios, 4:3 = 1.333, 3:2 = 1.5, 16:9 = 1.778, and
-            // 1.825 sits above 16:9.
+            // The cut-offs lie between the usual ratios, 4:3 = 1.333, 3:2 = 1.5 and 16:9 = 1.778,
+            // and taller screens take the 16:9 scale.
             if (height / width < 1.3833333f)
             {
                 transform.localScale = portlaitScale4_3;
@@ -30,7 +30,7 @@ public class LayoutScale : MonoBehaviour
             {
                 transform.localScale = portlaitScale3_2;
             }
-            else if (height / width < 1.825f)
+            else
             {
                 transform.localScale = portlaitScale16_9;
             }
@@ -45,7 +45,7 @@ public class LayoutScale : MonoBehaviour
             {
                 transform.localScale = landscapeScale3_2;
             }
-            else if (height / width < 1.825f)
+            else
             {
                 transform.localScale = landscapeScale16_9;
             }

@@ -149,12 +149,12 @@ public class Map : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Moves the margins and redraws, but mapW and mapH stay as set in Awake, so the digits can run
-	/// past the map edge.
+	/// Moves the margins and redraws. mapW and mapH stay as set in Awake, so the margins are kept
+	/// within the room that the map leaves round the digits.
 	/// </summary>
 	public void MapOffset(int x, int y) {
-		mapMarginX += x;
-		mapMarginY += y;
+		mapMarginX = Mathf.Clamp(mapMarginX + x, 0, mapW - texNumbers[0].width*4 - texCoron.width);
+		mapMarginY = Mathf.Clamp(mapMarginY + y, 0, mapH - texNumbers[0].height);
 
 		MakeTimeMap();
 	}

@@ -16,10 +16,10 @@ public class OnClickWakeUp : MonoBehaviour {
     }
 
     void Update() {
-        // A tap restores the original colour and shows the target at once, even in the middle of a
-        // fade.
+        // A tap stops any fade, restores the original colour and shows the target at once.
         if (Input.GetMouseButtonDown(0)) {
-   
+            iTween.Stop(tgt);
+            isTweening = false;
             tgt.GetComponent<Renderer>().material.color = origColor;
             tgt.SetActive(true);
             idelingTime = 0f;

@@ -29,7 +29,7 @@ public class SetCamera : MonoBehaviour {
 		if(Screen.width < Screen.height) // PortLait
 		{
 			// The thresholds sit between standard ratios: 4:3 is 1.333, 3:2 is 1.5 and 16:9 is
-			// 1.778. A ratio of 1.825 or more matches no branch and keeps the last values.
+			// 1.778. A ratio of 1.55 or more takes the 16:9 presets.
 			if(width/height < 1.3833333f) // 4:3
 			{
 				transform.position = portlaitPos4_3;
@@ -44,7 +44,7 @@ public class SetCamera : MonoBehaviour {
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = portlaitFov3_2;}
 				else{ GetComponent<Camera>().fieldOfView = portlaitFov3_2; }
 			}
-			else if(width/height < 1825.0f/1000.0f) // 16:9
+			else // 16:9 and taller
 			{
 				transform.position = portlaitPos16_9;
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = portlaitFov16_9;}
@@ -65,7 +65,7 @@ public class SetCamera : MonoBehaviour {
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = landscapeFov3_2;}
 				else{ GetComponent<Camera>().fieldOfView = landscapeFov3_2; }
 			}
-			else if(width/height < 1825.0f/1000.0f) // 16:9
+			else // 16:9 and taller
 			{
 				transform.position = landscapePos16_9;
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = landscapeFov16_9;}

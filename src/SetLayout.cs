@@ -21,8 +21,7 @@ public class SetLayout : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Uses the same long-over-short aspect thresholds as SetCamera. At 1.825 or more the
-		// position is left as is, but the scale is still applied.
+		// Uses the same long-over-short aspect thresholds as SetCamera.
 		float height = (Screen.width > Screen.height)?Screen.height:Screen.width;
 		float width = (Screen.width > Screen.height)?Screen.width:Screen.height;
 		
@@ -32,15 +31,15 @@ public class SetLayout : MonoBehaviour {
 			{
 				// Preset values are viewport coordinates: x and y run from 0 to 1 across
 				// layoutCamera, and z is the distance in front of it.
-				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos4_3);
+				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos4_3);
 			}
 			else if(width/height < 1550.0f/1000.0f) // 3:2
 			{
-				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos3_2);
+				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos3_2);
 			}
-			else if(width/height < 1825.0f/1000.0f) // 16:9
+			else // 16:9 and taller
 			{
-				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos16_9);
+				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos16_9);
 			}
 			transform.localScale = landscapeScale;
 		}
@@ -48,15 +47,15 @@ public class SetLayout : MonoBehaviour {
 		{
 			if(width/height < 1.3833333f) // 4:3
 			{
-				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos4_3);
+				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos4_3);
 			}
 			else if(width/height < 1550.0f/1000.0f) // 3:2
 			{
-				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos3_2);
+				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos3_2);
 			}
-			else if(width/height < 1825.0f/1000.0f) // 16:9
+			else // 16:9 and taller
 			{
-				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos16_9);
+				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos16_9);
 			}
 			transform.localScale = portlaitScale;
 		}

@@ -31,8 +31,9 @@ public class Viberate : MonoBehaviour {
 	void Start () {
 		triangleMeshGen = GetComponent<TriangleMeshGen>();
 		if (triangleMeshGen != null) {
-			bottomLeft = new Vector3(triangleMeshGen.rect.x, triangleMeshGen.rect.y, 0);
-			topRight = new Vector3(triangleMeshGen.rect.x + triangleMeshGen.rect.width, triangleMeshGen.rect.y + triangleMeshGen.rect.height, 0);
+			// TriangleMeshGen lays its columns toward negative x from rect.x.
+			bottomLeft = new Vector3(triangleMeshGen.rect.x - triangleMeshGen.rect.width, triangleMeshGen.rect.y, 0);
+			topRight = new Vector3(triangleMeshGen.rect.x, triangleMeshGen.rect.y + triangleMeshGen.rect.height, 0);
 		}
 		mesh = GetComponent<MeshFilter>().mesh;
 

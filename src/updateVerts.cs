@@ -29,10 +29,10 @@ public class updateVerts : MonoBehaviour {
 		double temp = h;
 
 		// Gives one colour per triangle, with each following triangle shifted by step in hue.
-		for(int i = 0;i < mesh.vertices.Length;i += 3)
+		for(int i = 0;i + 2 < mesh.vertices.Length;i += 3)
 		{
 			temp += step;
-			if(temp > 1) { temp -= 1; }
+			if(temp > 1) { temp %= 1; }
 			double r, g, b;
 			ColorSpace.HSVtoRGB(temp, s, v, out r, out g, out b);
 			// The three vertices get the same colour, so each triangle is filled flat.

@@ -153,6 +153,10 @@ namespace UnityEngine
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
 
         public static float Abs(float f) => Math.Abs(f);
+
+        public static int Min(int a, int b) => Math.Min(a, b);
+
+        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
     }
 
     public static class Random

@@ -86,7 +86,8 @@ public class JobTests : SceneTest
     [Fact]
     public void UpdateVertsColoursEachTriangle()
     {
-        var mesh = MeshOf(Enumerable.Range(0, 9).Select(i => new Vector3(i, 0, 0)).ToArray());
+        // Three triangles and a tenth vertex outside them.
+        var mesh = MeshOf(Enumerable.Range(0, 10).Select(i => new Vector3(i, 0, 0)).ToArray());
         Build(go =>
         {
             go.AddComponent<MeshFilter>().sharedMesh = mesh;
@@ -94,8 +95,8 @@ public class JobTests : SceneTest
             u.newColor = new Color(1, 0, 0);
             u.step = 0.15f;
         });
-        // The second frame's hues pass 1 and wrap: 0.95, 0.1, 0.25.
-        for (int frame = 1; frame <= 2; frame++)
+        // The second frame's hues pass 1 and wrap: 0.95, 0.1, 0.25; the fifth frame's pass 2.
+        for (int frame = 1; frame <= 5; frame++)
         {
             Frames(1, 0.4f);
             var colors = mesh.colors;
@@ -334,6 +335,11 @@ public class JobTests : SceneTest
             Frames(1);
             Assert.Equal(now.ToString("MMM. dd "), alphabet.text);
             Assert.Equal(now.Month + "/" + now.ToString("dd "), digit.text);
+            // Japanese month names run from "1月" to "12月", most shorter than three characters.
+            CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+            Frames(1);
+            Assert.Equal(now.ToString("MMMM. dd "), alphabet.text);
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         });
     }
 
@@ -379,7 +385,7 @@ public class JobTests : SceneTest
             go.transform.localScale = new Vector3(2, 2, 2);
             var set = go.AddComponent<SetLayout>();
             set.layoutCamera = camera;
-            set.portlaitPos16_9 = new Vector3(1, 0.5f, 10);
+            set.landscapePos16_9 = new Vector3(1, 0.5f, 10);
             set.landscapeScale = new Vector3(5, 5, 5);
         }).transform;
         Frames(1);

@@ -19,6 +19,9 @@ public class RuleTests : SceneTest
             ColorSpace.RGBtoHSV(r, g, b, out var h, out var s, out var v);
             Assert.Equal(new[] { hue, 0.8, 0.6 }, new[] { h, s, v }.Select(x => Math.Round(x, 6)));
         }
+        // Hue 1 is red again, as hue 0.
+        ColorSpace.HSVtoRGB(1, 0.8, 0.6, out var rr, out var rg, out var rb);
+        Assert.Equal(new[] { 0.6, 0.12, 0.12 }, new[] { rr, rg, rb }.Select(x => Math.Round(x, 6)));
         ColorSpace.HSVtoRGB(0.3, 0, 0.4, out var gr, out var gg, out var gb);
         Assert.Equal(new[] { 0.4, 0.4, 0.4 }, new[] { gr, gg, gb });
         ColorSpace.RGBtoHSV(0.4, 0.4, 0.4, out var gh, out var gs, out var gv);
@@ -72,6 +75,11 @@ public class RuleTests : SceneTest
             map.MapOffset(1, 1);
             AssertBlock(map, 2, 2, 100 + 6 * (now.Hour / 10));
             Assert.Equal(0, map.GetTgtMapPoint(1, 1));
+            // The margins stay within the map's room round the digits: 2 in each direction here.
+            map.MapOffset(1, 1);
+            AssertBlock(map, 2, 2, 100 + 6 * (now.Hour / 10));
+            map.MapOffset(-3, -3);
+            AssertBlock(map, 0, 0, 100 + 6 * (now.Hour / 10));
 
             map.MakeSignalMap();
             Assert.All(Enumerable.Range(0, 60), i => Assert.Equal(i, map.GetTgtMapPoint(i % 12, i / 12)));
@@ -160,9 +168,8 @@ public class RuleTests : SceneTest
             var set = go.AddComponent<SetLayout>();
             set.layoutCamera = camera;
             set.scaleChange = true;
-            // A landscape screen takes the portlait presets and the landscape scale, and the other way round.
-            (set.landscapePos4_3, set.landscapePos3_2, set.landscapePos16_9) = (Preset(1), Preset(2), Preset(3));
-            (set.portlaitPos4_3, set.portlaitPos3_2, set.portlaitPos16_9) = (Preset(4), Preset(5), Preset(6));
+            (set.portlaitPos4_3, set.portlaitPos3_2, set.portlaitPos16_9) = (Preset(1), Preset(2), Preset(3));
+            (set.landscapePos4_3, set.landscapePos3_2, set.landscapePos16_9) = (Preset(4), Preset(5), Preset(6));
             set.portlaitScale = new Vector3(1, 1, 1);
             set.landscapeScale = new Vector3(2, 2, 2);
         }).transform;
@@ -183,9 +190,8 @@ public class RuleTests : SceneTest
         var layout = Build(go =>
         {
             var scale = go.AddComponent<LayoutScale>();
-            // A landscape screen takes the portlait scales, and the other way round.
-            (scale.landscapeScale4_3, scale.landscapeScale3_2, scale.landscapeScale16_9) = (Preset(1), Preset(2), Preset(3));
-            (scale.portlaitScale4_3, scale.portlaitScale3_2, scale.portlaitScale16_9) = (Preset(4), Preset(5), Preset(6));
+            (scale.portlaitScale4_3, scale.portlaitScale3_2, scale.portlaitScale16_9) = (Preset(1), Preset(2), Preset(3));
+            (scale.landscapeScale4_3, scale.landscapeScale3_2, scale.landscapeScale16_9) = (Preset(4), Preset(5), Preset(6));
         }).transform;
         // A square screen takes the portrait branch here.
         foreach (var (width, height, preset) in Aspects.Append((1000, 1000, 1)))
@@ -265,8 +271,8 @@ public class RuleTests : SceneTest
             var start = mesh.vertices;
             for (int i = 0; i < start.Length; i++)
             {
-                // The rect's sides are x = 1 and 3 and y = 2 and 4; the grid runs toward negative x.
-                bool edge = start[i].x == 1 || start[i].y == 2 || start[i].y == 4;
+                // The grid runs toward negative x, so its sides are x = -1 and 1 and y = 2 and 4.
+                bool edge = start[i].x == -1 || start[i].x == 1 || start[i].y == 2 || start[i].y == 4;
                 Assert.Equal(edge, Vector3.Distance(start[i], moved[i]) == 0);
             }
         }
