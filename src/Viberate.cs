@@ -49,7 +49,7 @@ public class Viberate : MonoBehaviour {
 
 			movedPos [i] = mesh.vertices[i];
 
-			// A vertex within torelance of any side of the rect is marked as an edge, and modes
+			// A vertex within torelance of any side of the grid is marked as an edge, and modes
 			// three and four leave it fixed.
 			edit [i] = Mathf.Abs (initPos [i].x - bottomLeft.x) < torelance 
 				|| Mathf.Abs (initPos [i].x - topRight.x) < torelance 
