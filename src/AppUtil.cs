@@ -20,8 +20,7 @@ public class AppUtil : MonoBehaviour {
             Application.targetFrameRate = 60;
             DontDestroyOnLoad(gameObject);
             instance = this;
-            // -1 is Unity's SleepTimeout.NeverSleep, so the screen stays on.
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
         }
     }
 

@@ -4,7 +4,6 @@ public class DeviceCtrl : MonoBehaviour {
 
     void Awake()
     {
-        // -1 is Unity's SleepTimeout.NeverSleep.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 }

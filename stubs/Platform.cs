@@ -32,6 +32,11 @@ namespace UnityEngine
         Menu,
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Screen
     {
         public static int width { get; private set; } = 1920;
