@@ -88,10 +88,10 @@ public class Map : MonoBehaviour {
 		int offY = mapMarginY;
 		
 		int t1; int t2; int m1; int m2;
-		t1 = (int)(System.DateTime.Now.Hour/10);
-		t2 = (int)(System.DateTime.Now.Hour%10);
-		m1 = (int)(System.DateTime.Now.Minute/10);
-		m2 = (int)(System.DateTime.Now.Minute%10);
+		t1 = System.DateTime.Now.Hour/10;
+		t2 = System.DateTime.Now.Hour%10;
+		m1 = System.DateTime.Now.Minute/10;
+		m2 = System.DateTime.Now.Minute%10;
 
         Color32[] pix;
 

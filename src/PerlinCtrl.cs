@@ -30,7 +30,7 @@ public class PerlinCtrl : MonoBehaviour {
 
         // Seconds 31 to 59 grow the amplitude each frame, and from second 51 the finer octave is
         // raised by one.
-        if (DateTime.Now.Second > 30f)
+        if (DateTime.Now.Second > 30)
         {
             pm.amp += ampSpeed*Time.deltaTime;
 
