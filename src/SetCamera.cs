@@ -38,7 +38,7 @@ public class SetCamera : MonoBehaviour {
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = portlaitFov4_3;}
 				else{ GetComponent<Camera>().fieldOfView = portlaitFov4_3; }
 			}
-			else if(width/height < 1550.0f/1000.0f) // 3:2
+			else if(width/height < 1.55f) // 3:2
 			{
 				transform.position = portlaitPos3_2;
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = portlaitFov3_2;}
@@ -59,7 +59,7 @@ public class SetCamera : MonoBehaviour {
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = landscapeFov4_3;}
 				else{ GetComponent<Camera>().fieldOfView = landscapeFov4_3; }
 			}
-			else if(width/height < 1550.0f/1000.0f) // 3:2
+			else if(width/height < 1.55f) // 3:2
 			{
 				transform.position = landscapePos3_2;
 				if(GetComponent<Camera>().orthographic){ GetComponent<Camera>().orthographicSize = landscapeFov3_2;}

@@ -33,7 +33,7 @@ public class SetLayout : MonoBehaviour {
 				// layoutCamera, and z is the distance in front of it.
 				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos4_3);
 			}
-			else if(width/height < 1550.0f/1000.0f) // 3:2
+			else if(width/height < 1.55f) // 3:2
 			{
 				transform.position = layoutCamera.ViewportToWorldPoint(landscapePos3_2);
 			}
@@ -49,7 +49,7 @@ public class SetLayout : MonoBehaviour {
 			{
 				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos4_3);
 			}
-			else if(width/height < 1550.0f/1000.0f) // 3:2
+			else if(width/height < 1.55f) // 3:2
 			{
 				transform.position = layoutCamera.ViewportToWorldPoint(portlaitPos3_2);
 			}
