@@ -14,7 +14,7 @@ public class Viberate : MonoBehaviour {
 	Vector3[] initPos;
 	Vector3[] movedPos;
 	Vector3[] randomSeed;
-	bool[] edit;
+	bool[] isEdge;
 	Mesh mesh;
 
 	Vector3 bottomLeft;
@@ -38,7 +38,7 @@ public class Viberate : MonoBehaviour {
 		mesh = GetComponent<MeshFilter>().mesh;
 
 		initPos = new Vector3[mesh.vertexCount];
-		edit = new bool[mesh.vertexCount];
+		isEdge = new bool[mesh.vertexCount];
 		movedPos = new Vector3[mesh.vertexCount];
 
 		randomSeed = new Vector3[mesh.vertexCount];
@@ -51,7 +51,7 @@ public class Viberate : MonoBehaviour {
 
 			// A vertex within torelance of any side of the grid is marked as an edge, and modes
 			// three and four leave it fixed.
-			edit [i] = Mathf.Abs (initPos [i].x - bottomLeft.x) < torelance 
+			isEdge [i] = Mathf.Abs (initPos [i].x - bottomLeft.x) < torelance 
 				|| Mathf.Abs (initPos [i].x - topRight.x) < torelance 
 				|| Mathf.Abs (initPos [i].y - bottomLeft.y) < torelance 
 				|| Mathf.Abs (initPos [i].y - topRight.y) < torelance;
@@ -87,7 +87,7 @@ public class Viberate : MonoBehaviour {
 			for (int i = 0; i < initPos.Length; i ++) {
 				// Edge vertices keep their movedPos from Start, which holds the rect outline in
 				// place.
-				if (!edit [i]) {
+				if (!isEdge [i]) {
 					movedPos [i] = initPos [i] + Vector3.Scale(amp, 
 						new Vector3 (
 							Perlin.Noise (new Vector2 (initPos [i].x, localTime)),
@@ -99,7 +99,7 @@ public class Viberate : MonoBehaviour {
 			// Mode four negates z and adds 0.5, so the offset is not centred on the start
 			// position.
 			for (int i = 0; i < initPos.Length; i ++) {
-				if (!edit [i]) {
+				if (!isEdge [i]) {
 					movedPos [i] = initPos [i] + Vector3.Scale(amp, 
 						new Vector3 (
 							Perlin.Noise (new Vector2 (initPos [i].x + initPos [i].y, localTime)),
